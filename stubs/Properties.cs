@@ -10,6 +10,8 @@ namespace Microsoft.VisualStudio.ProjectSystem.Properties
     {
         Task<string> GetEvaluatedPropertyValueAsync(string propertyName);
 
+        Task<string> GetUnevaluatedPropertyValueAsync(string propertyName);
+
         Task SetPropertyValueAsync(string propertyName, string unevaluatedPropertyValue, IReadOnlyDictionary<string, string> dimensionalConditions = null);
     }
 

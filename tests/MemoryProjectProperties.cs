@@ -9,9 +9,14 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Tests
     {
         public readonly Dictionary<string, string> Values = new();
 
+        public readonly Dictionary<string, string> Evaluated = new();
+
         public List<string> Writes { get; } = new();
 
         public Task<string> GetEvaluatedPropertyValueAsync(string propertyName) =>
+            Evaluated.TryGetValue(propertyName, out var value) ? Task.FromResult(value) : GetUnevaluatedPropertyValueAsync(propertyName);
+
+        public Task<string> GetUnevaluatedPropertyValueAsync(string propertyName) =>
             Task.FromResult(Values.TryGetValue(propertyName, out var value) ? value : null);
 
         public Task SetPropertyValueAsync(string propertyName, string unevaluatedPropertyValue, IReadOnlyDictionary<string, string> dimensionalConditions = null)

@@ -55,6 +55,11 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Tests
             Assert.Null(await provider.OnSetPropertyValueAsync("TargetFrameworkAndroid", "DotNet5", project));
             Assert.Equal("net6.0-ios;net5.0-android", project.Values["TargetFrameworks"]);
 
+            var referenced = Project("$(BaseFrameworks);net6.0-android");
+            referenced.Evaluated["TargetFrameworks"] = "net6.0-ios;net6.0-android";
+            await provider.OnSetPropertyValueAsync("TargetFrameworkAndroid", "DotNet5", referenced);
+            Assert.Equal("$(BaseFrameworks);net5.0-android", referenced.Values["TargetFrameworks"]);
+
             var unmapped = Project("net6.0-android;net6.0-ios");
             await provider.OnSetPropertyValueAsync("TargetFrameworkAndroid", "DotNet7", unmapped);
             var empty = Project("");

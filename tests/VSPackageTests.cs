@@ -14,7 +14,7 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Tests
         public void RegistrationResolvesThroughThePackagesResources()
         {
             var package = typeof(VSPackage);
-            Assert.Equal(new Guid(Guids.guidPackageString), new Guid(package.GetCustomAttribute<GuidAttribute>().Value));
+            Assert.Equal(Guids.guidPackage, new Guid(package.GetCustomAttribute<GuidAttribute>().Value));
 
             var registration = package.GetCustomAttribute<InstalledProductRegistrationAttribute>();
             var resources = new ResourceManager("VSPackage", package.Assembly);

@@ -25,6 +25,8 @@ namespace ExampleHost
 
         public Task<string> GetEvaluatedPropertyValueAsync(string propertyName) => Task.FromResult(Find(propertyName)?.Value);
 
+        public Task<string> GetUnevaluatedPropertyValueAsync(string propertyName) => Task.FromResult(Find(propertyName)?.Value);
+
         public Task SetPropertyValueAsync(string propertyName, string unevaluatedPropertyValue, IReadOnlyDictionary<string, string> dimensionalConditions = null)
         {
             var element = Find(propertyName);

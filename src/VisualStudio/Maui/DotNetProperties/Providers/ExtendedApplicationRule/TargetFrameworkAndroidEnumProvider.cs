@@ -2,9 +2,10 @@
  * Keeps the per-platform target framework properties in step with the project's TargetFrameworks
  * list, and supplies the fixed choices for the Android one. When a property is read, the
  * intercepting provider parses the evaluated TargetFrameworks and returns the first entry for that
- * property's platform. When a property is set, it removes that platform's entries, maps the chosen
- * option to a framework entry, appends the entry and writes the joined list back. The enum
- * provider returns a new generator for each request, and each generator lists two options.
+ * property's platform. When a property is set, it removes that platform's entries from the
+ * unevaluated TargetFrameworks, maps the chosen option to a framework entry, appends the entry and
+ * writes the joined list back. The enum provider returns a new generator for each request, and
+ * each generator lists two options.
  */
 using Microsoft.Build.Framework.XamlTypes;
 using Microsoft.VisualStudio.ProjectSystem;
@@ -48,9 +49,10 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Providers.ExtendedApplicati
 
             if (platform.HasValue)
             {
-                // Reads the evaluated value, so the list rebuilt below is written back in its
-                // evaluated form. An unset TargetFrameworks is treated as empty.
-                var curFrameworks = await defaultProperties.GetEvaluatedPropertyValueAsync("TargetFrameworks").ConfigureAwait(true) ?? string.Empty;
+                // Reads the unevaluated value, so property references and the rest of the list
+                // are written back as the project file has them. An unset TargetFrameworks is
+                // treated as empty.
+                var curFrameworks = await defaultProperties.GetUnevaluatedPropertyValueAsync("TargetFrameworks").ConfigureAwait(true) ?? string.Empty;
 
                 if (string.IsNullOrEmpty(curFrameworks))
                 {
