@@ -81,8 +81,7 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Providers.ExtendedApplicati
                 // The new entry goes last. For example, with entries for three platforms, setting
                 // the first platform's property moves that platform's entry to the end of the
                 // list.
-                var i = Helpers.TargetFrameworkValueProviderHelper.ToEvaluatedValue(removedItems.Append(newItem));
-                await defaultProperties.SetPropertyValueAsync("TargetFrameworks", i).ConfigureAwait(true);
+                await defaultProperties.SetPropertyValueAsync("TargetFrameworks", Helpers.TargetFrameworkValueProviderHelper.ToEvaluatedValue(removedItems.Append(newItem))).ConfigureAwait(true);
             }
 
             // Returns null rather than a value. The only change is the TargetFrameworks write
