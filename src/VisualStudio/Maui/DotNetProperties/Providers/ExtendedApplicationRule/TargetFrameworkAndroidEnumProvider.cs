@@ -63,7 +63,7 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Providers.ExtendedApplicati
                 var parsedItems = Helpers.TargetFrameworkValueProviderHelper.ToTargetFrameworksList(curFrameworks);
                 // Removes every entry for the platform, so even if the project listed it twice,
                 // exactly one entry remains once the new one is appended.
-                var removedItems = Helpers.TargetFrameworkValueProviderHelper.RemoveTargetFrameworks(parsedItems, platform.Value);
+                var remainingItems = Helpers.TargetFrameworkValueProviderHelper.RemoveTargetFrameworks(parsedItems, platform.Value);
 
                 // Converts the chosen option (such as DotNet6) together with the platform into the
                 // entry that goes into TargetFrameworks.
@@ -81,7 +81,7 @@ namespace Xamarin.VisualStudio.Maui.DotNetProperties.Providers.ExtendedApplicati
                 // The new entry goes last. For example, with entries for three platforms, setting
                 // the first platform's property moves that platform's entry to the end of the
                 // list.
-                await defaultProperties.SetPropertyValueAsync("TargetFrameworks", Helpers.TargetFrameworkValueProviderHelper.ToEvaluatedValue(removedItems.Append(newItem))).ConfigureAwait(true);
+                await defaultProperties.SetPropertyValueAsync("TargetFrameworks", Helpers.TargetFrameworkValueProviderHelper.ToEvaluatedValue(remainingItems.Append(newItem))).ConfigureAwait(true);
             }
 
             // Returns null rather than a value. The only change is the TargetFrameworks write
